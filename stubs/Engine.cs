@@ -10,8 +10,8 @@ using UnityEngine.UI;
 public static class Engine {
   // The build settings: a scene's index is its place in this list.
   public static List<(string name, Action build)> scenes = new List<(string, Action)>();
-  public static string scene;
-  public static int frame;
+  internal static string scene;
+  internal static int frame;
 
   internal static List<GameObject> objects = new List<GameObject>();
   internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
