@@ -37,12 +37,13 @@ public static class Engine {
     shown.Clear();
     sounds.Clear();
     var now = behaviours.ToList();
+    var running = now.Where(b => b.gameObject.live && b.started);
     foreach (var behaviour in now.Where(b => b.gameObject.live && !b.started)) {
       behaviour.started = true;
       Call(behaviour, "Start");
     }
     click?.Invoke();
-    foreach (var behaviour in now.Where(b => b.gameObject.live && b.started)) {
+    foreach (var behaviour in running) {
       Call(behaviour, "Update");
     }
     for (int i = 0; i < invokes.Count; i++) {
@@ -62,7 +63,7 @@ public static class Engine {
         }
       }
     }
-    foreach (var behaviour in now.Where(b => b.gameObject.live && b.started)) {
+    foreach (var behaviour in running) {
       Call(behaviour, "OnGUI");
     }
     string F(float v) => v.ToString("0.##");
