@@ -34,6 +34,7 @@ public static class Engine {
     frame++;
     Input.inputString = typed;
     Input.key = key;
+    Input.click = click != null;
     shown.Clear();
     sounds.Clear();
     var now = behaviours.ToList();

@@ -127,11 +127,14 @@ namespace UnityEngine {
 
   public static class Input {
     internal static KeyCode? key;
+    // A button's click is the left mouse button's.
+    internal static bool click;
 
     public static string inputString { get; internal set; } = "";
-    public static bool anyKeyDown => key != null || inputString != "";
+    public static bool anyKeyDown => key != null || inputString != "" || click;
 
     public static bool GetKeyDown(KeyCode keyCode) => key == keyCode;
+    public static bool GetMouseButtonDown(int button) => click && button == 0;
   }
 
   public class AudioClip : Object { }

@@ -78,7 +78,7 @@ public class GameTests {
     var letter = Until(@" ([A-Z])\(-4,-1.6\)").Groups[1].Value;
     Assert.Matches($@"Puntos: 2.5 \| Seguidas: 1 \| .*\(bien\) .* {letter}\(-4,20\)", Play(letter.ToLower()));
     Until(@"\(mal\)");
-    Assert.Matches(@"Seguidas: 0 .*\(mal\) .* [A-Z]\(4,0\)", line);
+    Assert.Matches(@"Seguidas: 0 .*\(mal\) .* [A-Z]\(4,20\)", line);
   }
 
   [Fact]

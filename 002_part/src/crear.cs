@@ -61,16 +61,17 @@ public class crear : MonoBehaviour {
           pause = !pause;
         }
 
-        if (Input.GetKeyDown(KeyCode.LeftArrow) || Input.GetKeyDown(KeyCode.RightArrow)) {
-          // Arrow keys are for shooting, so this cancels the increment below and they are not
-          // counted as missed letters.
+        if (Input.GetKeyDown(KeyCode.LeftArrow) || Input.GetKeyDown(KeyCode.RightArrow) || Input.GetKeyDown(KeyCode.Escape)
+            || Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1) || Input.GetMouseButtonDown(2)) {
+          // Arrow keys are for shooting, Escape pauses and the mouse clicks, so this cancels the
+          // increment below and they are not counted as missed letters.
           prontas2--;
         }
 
         if (Input.anyKeyDown) {
           prontas++;
           prontas2++;
-          // prontas2 is reset to buenas on every hit, so any second non-arrow key press without a
+          // prontas2 is reset to buenas on every hit, so any second press of another key without a
           // hit breaks the streak and plays the miss sound.
           if (prontas2 -1 > buenas) {
 
@@ -112,6 +113,7 @@ public class crear : MonoBehaviour {
     }
 
     void CrearEnemigo() {
+      if (pause) { return; }
       // The integer overload returns -5 to 4; 0 gives Sign of +1, so the right side is picked
       // slightly more often.
       float auxiliar = Random.Range(-5, 5);

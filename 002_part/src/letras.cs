@@ -66,12 +66,11 @@ public class letras : MonoBehaviour {
       }
 
 		if (transform.position.x >= 0) {
-			// Respawns at (crear1.Length - 4) * 5, which is lower than the height used after a
-			// hit.
-			transform.position = new Vector3 (transform.position.x, ((control.GetComponent<crear>().crear1.Length - 4) * 5), 0);
+			// Respawns at the top, as after a hit.
+			transform.position = new Vector3 (transform.position.x, (control.GetComponent<crear>().crear1.Length*5), 0);
       ya = false;
 		} else {
-			transform.position = new Vector3 (transform.position.x, ((control.GetComponent<crear>().crear1.Length - 4) * 5), 0);
+			transform.position = new Vector3 (transform.position.x, (control.GetComponent<crear>().crear1.Length*5), 0);
       ya = false;
 		}
 
