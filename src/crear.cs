@@ -116,11 +116,11 @@ public class crear : MonoBehaviour {
       if (pause) { return; }
       // The integer overload returns -5 to 4; 0 gives Sign of +1, so the right side is picked
       // slightly more often.
-      float auxiliar = Random.Range(-5, 5);
-      float otro = Mathf.Sign(auxiliar)*90;
+      float lado = Random.Range(-5, 5);
+      float giro = Mathf.Sign(lado)*90;
 
     	// Spawns at x = 12 or -12, rotated 0 or 180 degrees about Y to face the centre.
-    	Instantiate (enemigos[0], new Vector3(12 * Mathf.Sign(auxiliar), -2.1f, 0), Quaternion.Euler(0, 90+otro, 0)).GetComponent<enemigo>().control = this.gameObject;
+    	Instantiate (enemigos[0], new Vector3(12 * Mathf.Sign(lado), -2.1f, 0), Quaternion.Euler(0, 90+giro, 0)).GetComponent<enemigo>().control = this.gameObject;
     	tiempo = Random.Range(3.0f, 6.0f);
     }
 }

@@ -12,10 +12,10 @@ public class menu : MonoBehaviour {
 	
 	}
 
-  public void CambiarEscena(string i) {
+  public void CambiarEscena(string escena) {
     AudioSource.PlayClipAtPoint(boton, new Vector3(0, 0, -10));
-    // Loads the scene by name; i must match a scene in the build settings.
-    Application.LoadLevel(i);
+    // Loads the scene by name; escena must match a scene in the build settings.
+    Application.LoadLevel(escena);
   }
   public void Salir() {
     AudioSource.PlayClipAtPoint(boton, new Vector3(0, 0, -10));
